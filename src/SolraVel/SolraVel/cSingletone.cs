@@ -1,0 +1,7 @@
+namespace SolraVel
+{
+    public static class cSingletone
+    {
+        public static IDataBase.IDataBase db { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SolraVel.VLS
+{
+    public enum ISACTIVE
+    {
+
+        NO = 0,
+
+        YES = 1,
+    }
+}
