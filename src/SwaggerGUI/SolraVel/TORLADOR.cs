@@ -47,11 +47,11 @@ namespace SolraVel
 
                 OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = httpRequestProperty;
                 acceptServiceRequest req = new acceptServiceRequest();
-                product[] arrPrd = new product[prs.Count];
+                WSAcceptService.product[] arrPrd = new WSAcceptService.product[prs.Count];
 
                 for (int i = 0; i < prs.Count; i++)
                 {
-                    arrPrd[i] = new product();
+                    arrPrd[i] = new WSAcceptService.product();
                     arrPrd[i].BN = prs[i].BN;
                     arrPrd[i].GTIN = prs[i].GTIN;
                     arrPrd[i].SN = prs[i].SN;
@@ -278,6 +278,9 @@ namespace SolraVel
                 {
                     pharmacySaleServiceRequest req = new pharmacySaleServiceRequest();
                     req.PRESCRIPTIONID = PRESCRIPTIONID;
+                    req.DOCTORID = DOCTORID;
+                    req.PATIENTNATIONALID = PATIENTNATIONALID;
+                    req.PRESCRIPTIONDATE = PRESCRIPTIONDATE;
 
                     WSPharmacySale.product[] arrPrd = new WSPharmacySale.product[prs.Count];
 
@@ -460,6 +463,7 @@ namespace SolraVel
                 try
                 {
                     transferCancelServiceRequest req = new transferCancelServiceRequest();
+                    req.TOGLN = TOGLN;
                     WSTransferCancel.product[] arrPrd = new WSTransferCancel.product[prs.Count];
 
                     for (int i = 0; i < prs.Count; i++)

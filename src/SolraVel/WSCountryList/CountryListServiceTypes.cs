@@ -1,0 +1,14 @@
+namespace SolraVel.WSCountryList
+{
+    public class getCountryListRequest
+    {
+    }
+
+    public class getCountryListResponse
+    {
+    }
+
+    public class faultBean
+    {
+    }
+}

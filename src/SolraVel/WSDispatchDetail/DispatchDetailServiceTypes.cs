@@ -1,0 +1,14 @@
+namespace SolraVel.WSDispatchDetail
+{
+    public class notifyAcceptRequest
+    {
+    }
+
+    public class notifyAcceptResponse
+    {
+    }
+
+    public class faultBean
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace SolraVel.WSPackageDownload
+{
+    public class downloadFileRequest
+    {
+    }
+
+    public class downloadFileResponse
+    {
+    }
+
+    public class faultBean
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace SolraVel.WSPackageQuery
+{
+    public class packageQueryRequest
+    {
+    }
+
+    public class packageQueryResponse
+    {
+    }
+
+    public class faultBean
+    {
+    }
+}

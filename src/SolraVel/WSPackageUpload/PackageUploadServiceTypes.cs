@@ -1,0 +1,14 @@
+namespace SolraVel.WSPackageUpload
+{
+    public class uploadFileRequest
+    {
+    }
+
+    public class uploadFileResponse
+    {
+    }
+
+    public class faultBean
+    {
+    }
+}
