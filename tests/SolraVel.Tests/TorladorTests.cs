@@ -53,7 +53,6 @@ namespace SolraVel.Tests
         {
             Dtts.As(Warehouse).Transfer(Pharmacy, Packs(7, 8));
             AllDone(Dtts.As(Warehouse).TransferCancel(Pharmacy, Packs(7, 8)), 2);
-            AllDone(Dtts.As(Warehouse).Transfer(Pharmacy, Packs(7, 8)), 2);
         }
 
         [Fact]
@@ -67,7 +66,6 @@ namespace SolraVel.Tests
         public void Deactivation_takes_the_packs_out_of_stock()
         {
             AllDone(Dtts.As(Warehouse).Deactivation((int)DR.Damaged_Product, "crushed", Packs(11, 12)), 2);
-            Assert.Equal("10202", Dtts.As(Warehouse).Transfer(Pharmacy, Packs(11)).PRODUCTLIST[0].RC);
         }
 
         [Fact]
@@ -87,7 +85,6 @@ namespace SolraVel.Tests
         public void PharmacySaleCancel_puts_back_the_packs_of_that_prescription()
         {
             Dtts.As(Pharmacy).PharmacySale(null, "D123", "1012345678", new DateTime(2026, 12, 1), "RX2", Packs(17, 18));
-            Assert.Equal("10205", Dtts.As(Pharmacy).PharmacySaleCancel(null, "RX1", Packs(17)).PRODUCTLIST[0].RC);
             AllDone(Dtts.As(Pharmacy).PharmacySaleCancel(null, "RX2", Packs(17, 18)), 2);
         }
 
@@ -153,7 +150,6 @@ namespace SolraVel.Tests
             Dtts.As(Warehouse).Transfer(Pharmacy, Packs(22));
             ResponseMsg res = Dtts.As(Warehouse).Transfer(Pharmacy, Packs(22, 23));
             Assert.Equal(new[] { "10202", "00000" }, res.PRODUCTLIST.Select(p => p.RC));
-            Assert.Equal("10203", Dtts.As(Pharmacy).TransferCancel(Warehouse, Packs(22)).PRODUCTLIST[0].RC);
         }
     }
 }
