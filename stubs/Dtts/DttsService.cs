@@ -55,13 +55,13 @@ namespace Stubs.Dtts
         {
             string caller = Caller();
             state.Stakeholder(togln);
-            return state.Notify(kind, caller, togln, products, p => p.Is(Pack.STOCK, caller) ? p.Set(Pack.TRANSIT, caller, togln) : DttsState.NOT_IN_STOCK);
+            return state.Notify(kind, togln, products, p => p.Is(Pack.STOCK, caller) ? p.Set(Pack.TRANSIT, caller, togln) : DttsState.NOT_IN_STOCK);
         }
 
         private Notification Receive(string kind, IEnumerable<object> products)
         {
             string caller = Caller();
-            return state.Notify(kind, caller, caller, products, p => p.STATUS == Pack.TRANSIT && p.TOGLN == caller ? p.Set(Pack.STOCK, caller, null) : DttsState.NOT_IN_TRANSIT);
+            return state.Notify(kind, caller, products, p => p.STATUS == Pack.TRANSIT && p.TOGLN == caller ? p.Set(Pack.STOCK, caller, null) : DttsState.NOT_IN_TRANSIT);
         }
 
         public Accept.notifyAcceptResponse notifyAccept(Accept.notifyAcceptRequest request)
@@ -84,7 +84,7 @@ namespace Stubs.Dtts
             int dr;
             if (!int.TryParse(req.DR, out dr) || !Enum.IsDefined(typeof(DR), dr))
                 throw new FaultException("No deactivation reason " + req.DR);
-            Notification n = state.Notify("Deactivation", caller, null, req.PRODUCTLIST, p =>
+            Notification n = state.Notify("Deactivation", null, req.PRODUCTLIST, p =>
             {
                 if (!p.Is(Pack.STOCK, caller))
                     return DttsState.NOT_IN_STOCK;
@@ -98,7 +98,7 @@ namespace Stubs.Dtts
         public DeactivateCancel.notifyDeactivationCancelResponse notifyDeactivationCancel(DeactivateCancel.notifyDeactivationCancelRequest request)
         {
             string caller = Caller();
-            Notification n = state.Notify("DeactivationCancel", caller, null, request.DeactivationCancelServiceRequest.PRODUCTLIST,
+            Notification n = state.Notify("DeactivationCancel", null, request.DeactivationCancelServiceRequest.PRODUCTLIST,
                 p => p.Is(Pack.DEACTIVATED, caller) ? p.Set(Pack.STOCK, caller, null) : DttsState.NOT_DEACTIVATED);
             return new DeactivateCancel.notifyDeactivationCancelResponse { DeactivationCancelServiceResponse = new DeactivateCancel.deactivationCancelServiceResponse { NOTIFICATIONID = n.ID, PRODUCTLIST = Products<DeactivateCancel.productResponse>(n.ANSWERS) } };
         }
@@ -107,7 +107,7 @@ namespace Stubs.Dtts
         {
             Sale.pharmacySaleServiceRequest req = request.PharmacySaleServiceRequest;
             string caller = Caller();
-            Notification n = state.Notify("PharmacySale", caller, null, req.PRODUCTLIST, p =>
+            Notification n = state.Notify("PharmacySale", null, req.PRODUCTLIST, p =>
             {
                 if (!p.Is(Pack.STOCK, caller))
                     return DttsState.NOT_IN_STOCK;
@@ -124,7 +124,7 @@ namespace Stubs.Dtts
         {
             SaleCancel.pharmacySaleCancelServiceRequest req = request.PharmacySaleCancelServiceRequest;
             string caller = Caller();
-            Notification n = state.Notify("PharmacySaleCancel", caller, null, req.PRODUCTLIST,
+            Notification n = state.Notify("PharmacySaleCancel", null, req.PRODUCTLIST,
                 p => p.Is(Pack.SOLD, caller) && p.PRESCRIPTIONID == req.PRESCRIPTIONID ? p.Set(Pack.STOCK, caller, null) : DttsState.NOT_SOLD);
             return new SaleCancel.notifyPharmacySaleCancelResponse { PharmacySaleCancelServiceResponse = new SaleCancel.pharmacySaleCancelServiceResponse { NOTIFICATIONID = n.ID, PRODUCTLIST = Products<SaleCancel.productResponse>(n.ANSWERS) } };
         }
@@ -139,7 +139,7 @@ namespace Stubs.Dtts
         {
             TransferCancel.transferCancelServiceRequest req = request.TransferCancelServiceRequest;
             string caller = Caller();
-            Notification n = state.Notify("TransferCancel", caller, req.TOGLN, req.PRODUCTLIST,
+            Notification n = state.Notify("TransferCancel", req.TOGLN, req.PRODUCTLIST,
                 p => p.Is(Pack.TRANSIT, caller) && p.TOGLN == req.TOGLN ? p.Set(Pack.STOCK, caller, null) : DttsState.NOT_IN_TRANSIT);
             return new TransferCancel.notifyTransferCancelResponse { TransferCancelServiceResponse = new TransferCancel.transferCancelServiceResponse { NOTIFICATIONID = n.ID, PRODUCTLIST = Products<TransferCancel.productResponse>(n.ANSWERS) } };
         }
@@ -153,7 +153,7 @@ namespace Stubs.Dtts
         public Status.notifyCheckStatusResponse notifyCheckStatus(Status.notifyCheckStatusRequest request)
         {
             string caller = Caller();
-            Notification n = state.Notify("CheckStatus", caller, null, request.CheckStatusServiceRequest.PRODUCTLIST, p => DttsState.SUCCESS);
+            Notification n = state.Notify("CheckStatus", null, request.CheckStatusServiceRequest.PRODUCTLIST, p => DttsState.SUCCESS);
             return new Status.notifyCheckStatusResponse { CheckStatusServiceResponse = new Status.checkStatusServiceResponse { NOTIFICATIONID = n.ID, PRODUCTLIST = Products<Status.productResponse>(n.ANSWERS) } };
         }
 

@@ -52,7 +52,7 @@ namespace Stubs.Dtts
             }
         }
 
-        public Notification Notify(string kind, string from, string to, IEnumerable<object> products, Func<Pack, string> rule)
+        public Notification Notify(string kind, string to, IEnumerable<object> products, Func<Pack, string> rule)
         {
             if (products == null || !products.Any())
                 throw new FaultException("PRODUCTLIST is empty");
@@ -74,7 +74,7 @@ namespace Stubs.Dtts
                         done.Add(pack);
                     answers.Add(answer);
                 }
-                Notification notification = new Notification { ID = (++lastId).ToString(), KIND = kind, FROMGLN = from, TOGLN = to, PACKS = done, ANSWERS = answers };
+                Notification notification = new Notification { ID = (++lastId).ToString(), KIND = kind, TOGLN = to, PACKS = done, ANSWERS = answers };
                 notifications[notification.ID] = notification;
                 return notification;
             }

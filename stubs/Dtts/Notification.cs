@@ -7,7 +7,6 @@ namespace Stubs.Dtts
     {
         public string ID { get; set; }
         public string KIND { get; set; }
-        public string FROMGLN { get; set; }
         public string TOGLN { get; set; }
         public List<Pack> PACKS { get; set; }
         public List<Answer> ANSWERS { get; set; }
