@@ -29,6 +29,7 @@ namespace Stubs.Dtts
         Transfer.TransferService, TransferCancel.TransferCancelService, Return.ReturnService, Status.CheckStatusService,
         Errors.ErrorCodeListService, Stakeholders.StakeholderListService, Cities.CityListService, Drugs.DrugListService
     {
+        private const string ALL_DRUGS = "2";
         private readonly DttsState state;
         private readonly IHttpContextAccessor accessor;
 
@@ -192,7 +193,7 @@ namespace Stubs.Dtts
         {
             Drugs.drugListServiceRequest req = request.DrugListServiceRequest;
             Caller();
-            return new Drugs.getDrugListResponse { DrugListServiceResponse = new Drugs.drugListServiceResponse { DRUGLIST = state.DRUGS.Where(d => d.STATUS == req.DRUGSTATUS).Select(d => new Drugs.drug
+            return new Drugs.getDrugListResponse { DrugListServiceResponse = new Drugs.drugListServiceResponse { DRUGLIST = state.DRUGS.Where(d => req.DRUGSTATUS == ALL_DRUGS || d.STATUS == req.DRUGSTATUS).Select(d => new Drugs.drug
             {
                 GTIN = d.GTIN,
                 DRUGNAME = d.NAME,
@@ -200,7 +201,7 @@ namespace Stubs.Dtts
                 DOMAINID = d.DOMAIN,
                 ISEXPORTABLE = d.EXPORTABLE,
                 ISIMPORTABLE = d.IMPORTABLE,
-                SUPPLIERLIST = d.SUPPLIERS.Select(s => new Drugs.supplier { GLN = s.GLN, SUPPLIERNAME = s.NAME }).ToArray()
+                SUPPLIERLIST = d.SUPPLIERS?.Select(s => new Drugs.supplier { GLN = s.GLN, SUPPLIERNAME = s.NAME }).ToArray()
             }).ToArray() } };
         }
 

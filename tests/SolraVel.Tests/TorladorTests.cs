@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.ServiceModel;
 using SolraVel.Entity;
 using SolraVel.VLS;
 using Xunit;
@@ -133,15 +134,46 @@ namespace SolraVel.Tests
             DRUG drug = Dtts.As(Warehouse).DrugListService(1).Single();
             Assert.Equal("06281100000013", drug.GTIN);
             Assert.Equal("Tabuk Supplier Co", drug.SUPPLIERLIST.Single().SUPPLIERNAME);
+            Assert.Empty(Dtts.As(Warehouse).DrugListService((int)DRUGSTATUS.PASSİVE).Single().SUPPLIERLIST);
+            Assert.Equal(2, Dtts.As(Warehouse).DrugListService((int)DRUGSTATUS.ALL).Count);
         }
 
         [Fact]
-        public void A_fault_answers_notification_000000_with_its_message()
+        public void A_fault_answers_notification_000000_with_its_message_on_each_pack()
         {
-            ResponseMsg res = Dtts.As(Warehouse).Transfer("6289999999999", Packs(20, 21));
+            const string unknown = "No stakeholder has GLN 6289999999999";
+            TORLADOR stranger = Dtts.As("6289999999999");
+            Faulted(Dtts.As(Warehouse).Transfer("6289999999999", Packs(20, 21)), unknown, 2);
+            Faulted(Dtts.As(Pharmacy).Return("6289999999999", Packs(20, 21)), unknown, 2);
+            Faulted(stranger.Accept(Packs(20, 21)), unknown, 2);
+            Faulted(Dtts.As(Warehouse).Deactivation(99, "no such reason", Packs(20, 21)), "No deactivation reason 99", 2);
+            Faulted(stranger.DeactivationCancel(Packs(20, 21)), unknown, 2);
+            Faulted(Dtts.As(Pharmacy).AcceptDispatch("999999"), "No transfer or return 999999 to " + Pharmacy, 1);
+        }
+
+        private static void Faulted(ResponseMsg res, string message, int count)
+        {
             Assert.Equal("000000", res.NOTIFICATIONID);
-            Assert.All(res.PRODUCTLIST, p => Assert.Equal("No stakeholder has GLN 6289999999999", p.RC));
-            Assert.Equal("000000", Dtts.As(Warehouse).Deactivation(99, "no such reason", Packs(20)).NOTIFICATIONID);
+            Assert.Equal(count, res.PRODUCTLIST.Count);
+            Assert.All(res.PRODUCTLIST, p => Assert.Equal(message, p.RC));
+        }
+
+        [Fact]
+        public void A_connection_failure_is_not_answered_as_a_notification()
+        {
+            TORLADOR pharmacy = Dtts.As(Pharmacy);
+            string url = Environment.GetEnvironmentVariable("TORLADOR_URL");
+            Environment.SetEnvironmentVariable("TORLADOR_URL", "http://127.0.0.1:1/ws/");
+            try
+            {
+                Assert.ThrowsAny<CommunicationException>(() => pharmacy.Accept(Packs(24)));
+                Assert.ThrowsAny<CommunicationException>(() => pharmacy.PharmacySale(null, "D123", "1012345678", new DateTime(2026, 12, 1), "RX3", Packs(24)));
+                Assert.ThrowsAny<CommunicationException>(() => pharmacy.PharmacySaleCancel(null, "RX3", Packs(24)));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TORLADOR_URL", url);
+            }
         }
 
         [Fact]

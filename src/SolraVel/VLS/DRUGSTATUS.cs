@@ -3,7 +3,7 @@ namespace SolraVel.VLS
     public enum DRUGSTATUS
     {
 
-        ALL = 1,
+        ALL = 2,
 
         PASSİVE = 0,
 

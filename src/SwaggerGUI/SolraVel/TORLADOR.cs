@@ -80,13 +80,13 @@ namespace SolraVel
                 }
                 catch (FaultException ex)
                 {
-                    foreach (var p in lstAccPrds) p.RC = ex.Message;
-                    ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = lstAccPrds };
+                    foreach (var p in prs) p.RC = ex.Message;
+                    ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = prs };
                     
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
                 return ret;
             }
@@ -130,6 +130,7 @@ namespace SolraVel
                 }
                 catch (FaultException ex)
                 {
+                    lstAccPrds.Add(new PRODUCT());
                     foreach (var p in lstAccPrds) p.RC = ex.Message;
                     ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = lstAccPrds };
                 }
@@ -191,8 +192,8 @@ namespace SolraVel
                 }
                 catch (FaultException ex)
                 {
-                    foreach (var p in lstAccPrds) p.RC = ex.Message;
-                    ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = lstAccPrds };
+                    foreach (var p in prs) p.RC = ex.Message;
+                    ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = prs };
                 }
                 return ret;
             }
@@ -248,8 +249,8 @@ namespace SolraVel
                 }
                 catch (FaultException ex)
                 {
-                    foreach (var p in lstAccPrds) p.RC = ex.Message;
-                    ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = lstAccPrds };
+                    foreach (var p in prs) p.RC = ex.Message;
+                    ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = prs };
 
                 }
                 return ret;
@@ -317,7 +318,7 @@ namespace SolraVel
                     foreach (var p in prs) p.RC = ex.Message;
                     ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = prs };
                 }
-                catch (Exception ex) { }
+                catch (Exception ex) { throw; }
                 return ret;
             }
         }
@@ -378,7 +379,7 @@ namespace SolraVel
                     ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = prs };
 
                 }
-                catch (Exception ex) { }
+                catch (Exception ex) { throw; }
                 return ret;
             }
         }
@@ -545,7 +546,7 @@ namespace SolraVel
                     catch (Exception ex)
                     {
                         string strEx = ex.ToString();
-                        throw new FaultException();
+                        throw new FaultException(ex.Message);
                     }
 
                     List<PRODUCT> lstPrd = new List<PRODUCT>();
@@ -771,8 +772,9 @@ namespace SolraVel
                 {
                     List<SUPPLIER> SupList = new List<SUPPLIER>();
                     supplier[] sup = d.SUPPLIERLIST;
-                    foreach (supplier s in sup)
-                        SupList.Add(new SUPPLIER { GLN = s.GLN, SUPPLIERNAME = s.SUPPLIERNAME });
+                    if (sup != null)
+                        foreach (supplier s in sup)
+                            SupList.Add(new SUPPLIER { GLN = s.GLN, SUPPLIERNAME = s.SUPPLIERNAME });
 
                     regLst.Add(new DRUG
                     {
