@@ -24,6 +24,13 @@ namespace SolraVel.Tests
             Assert.All(res.PRODUCTLIST, p => Assert.Equal("00000", p.RC));
         }
 
+        private static void Faulted(ResponseMsg res, string message, int count)
+        {
+            Assert.Equal("000000", res.NOTIFICATIONID);
+            Assert.Equal(count, res.PRODUCTLIST.Count);
+            Assert.All(res.PRODUCTLIST, p => Assert.Equal(message, p.RC));
+        }
+
         [Fact]
         public void Transfer_sends_the_packs_to_another_stakeholder()
         {
@@ -149,13 +156,6 @@ namespace SolraVel.Tests
             Faulted(Dtts.As(Warehouse).Deactivation(99, "no such reason", Packs(20, 21)), "No deactivation reason 99", 2);
             Faulted(stranger.DeactivationCancel(Packs(20, 21)), unknown, 2);
             Faulted(Dtts.As(Pharmacy).AcceptDispatch("999999"), "No transfer or return 999999 to " + Pharmacy, 1);
-        }
-
-        private static void Faulted(ResponseMsg res, string message, int count)
-        {
-            Assert.Equal("000000", res.NOTIFICATIONID);
-            Assert.Equal(count, res.PRODUCTLIST.Count);
-            Assert.All(res.PRODUCTLIST, p => Assert.Equal(message, p.RC));
         }
 
         [Fact]
