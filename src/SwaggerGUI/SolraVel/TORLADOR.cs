@@ -34,7 +34,6 @@ namespace SolraVel
         public ResponseMsg Accept(List<PRODUCT> prs)
         {
 
-            List<PRODUCT> lstAccPrds = new List<PRODUCT>();
             AcceptServiceClient acceptWS = new AcceptServiceClient();
             acceptWS.ClientCredentials.UserName.UserName = this.UserName;
             acceptWS.ClientCredentials.UserName.Password = this.Password;
@@ -83,10 +82,6 @@ namespace SolraVel
                     foreach (var p in prs) p.RC = ex.Message;
                     ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = prs };
                     
-                }
-                catch (Exception ex)
-                {
-                    throw;
                 }
                 return ret;
             }
@@ -140,7 +135,6 @@ namespace SolraVel
 
         public ResponseMsg Deactivation(int DR, string EXPLANATION, List<PRODUCT> prs)
         {
-            List<PRODUCT> lstAccPrds = new List<PRODUCT>();
             DeactivationServiceClient DeactWS = new DeactivationServiceClient();
             DeactWS.ClientCredentials.UserName.UserName = this.UserName;
             DeactWS.ClientCredentials.UserName.Password = this.Password;
@@ -201,7 +195,6 @@ namespace SolraVel
 
         public ResponseMsg DeactivationCancel(List<PRODUCT> prs)
         {
-            List<PRODUCT> lstAccPrds = new List<PRODUCT>();
             DeactivationCancelServiceClient DeactWS = new DeactivationCancelServiceClient();
             DeactWS.ClientCredentials.UserName.UserName = this.UserName;
             DeactWS.ClientCredentials.UserName.Password = this.Password;
@@ -318,7 +311,6 @@ namespace SolraVel
                     foreach (var p in prs) p.RC = ex.Message;
                     ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = prs };
                 }
-                catch (Exception ex) { throw; }
                 return ret;
             }
         }
@@ -355,7 +347,6 @@ namespace SolraVel
                         arrPrd[i].XDSpecified = true;
                     }
                     req.PRODUCTLIST = arrPrd;
-                    req.TOGLN = TOGLN;
 
                     var res = CancelWS.notifyPharmacySaleCancel(req);
                     List<PRODUCT> lstPrd = new List<PRODUCT>();
@@ -379,7 +370,6 @@ namespace SolraVel
                     ret = new ResponseMsg { NOTIFICATIONID = "000000", PRODUCTLIST = prs };
 
                 }
-                catch (Exception ex) { throw; }
                 return ret;
             }
         }
@@ -545,7 +535,6 @@ namespace SolraVel
                     }
                     catch (Exception ex)
                     {
-                        string strEx = ex.ToString();
                         throw new FaultException(ex.Message);
                     }
 
@@ -604,12 +593,9 @@ namespace SolraVel
                     }
                     checkStatusServiceRequest req = new checkStatusServiceRequest();
                     req.PRODUCTLIST = arrPrd;
-                    WSCheckStatus.checkStatusServiceResponse resp = new WSCheckStatus.checkStatusServiceResponse();
+                    WSCheckStatus.checkStatusServiceResponse resp = STwebv.notifyCheckStatus(req);
 
                     List<PRODUCT> lstPrd = new List<PRODUCT>();
-                    resp = STwebv.notifyCheckStatus(req);
-
-                    lstPrd = new List<PRODUCT>();
                     for (int c = 0; c < resp.PRODUCTLIST.Length; c++)
                     {
                         lstPrd.Add(new PRODUCT
