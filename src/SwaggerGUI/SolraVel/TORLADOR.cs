@@ -565,15 +565,15 @@ namespace SolraVel
 
         public ResponseMsg CheckStatus(List<PRODUCT> prs)
         {
-            CheckStatusServiceClient STwebv = new CheckStatusServiceClient();
-            STwebv.ClientCredentials.UserName.UserName = this.UserName;
-            STwebv.ClientCredentials.UserName.Password = this.Password;
-            using (OperationContextScope contextScope = new OperationContextScope(STwebv.InnerChannel))
+            CheckStatusServiceClient statusWS = new CheckStatusServiceClient();
+            statusWS.ClientCredentials.UserName.UserName = this.UserName;
+            statusWS.ClientCredentials.UserName.Password = this.Password;
+            using (OperationContextScope contextScope = new OperationContextScope(statusWS.InnerChannel))
             {
 
                 HttpRequestMessageProperty httpRequestProperty = new HttpRequestMessageProperty();
                 httpRequestProperty.Headers[HttpRequestHeader.Authorization] = "Basic " + Convert.ToBase64String(
-                                System.Text.Encoding.ASCII.GetBytes(STwebv.ClientCredentials.UserName.UserName + ":" + STwebv.ClientCredentials.UserName.Password));
+                                System.Text.Encoding.ASCII.GetBytes(statusWS.ClientCredentials.UserName.UserName + ":" + statusWS.ClientCredentials.UserName.Password));
 
                 OperationContext.Current.OutgoingMessageProperties[HttpRequestMessageProperty.Name] = httpRequestProperty;
                 ResponseMsg ret = new ResponseMsg();
@@ -593,7 +593,7 @@ namespace SolraVel
                     }
                     checkStatusServiceRequest req = new checkStatusServiceRequest();
                     req.PRODUCTLIST = arrPrd;
-                    WSCheckStatus.checkStatusServiceResponse resp = STwebv.notifyCheckStatus(req);
+                    WSCheckStatus.checkStatusServiceResponse resp = statusWS.notifyCheckStatus(req);
 
                     List<PRODUCT> lstPrd = new List<PRODUCT>();
                     for (int c = 0; c < resp.PRODUCTLIST.Length; c++)
@@ -753,7 +753,7 @@ namespace SolraVel
                 drugListServiceResponse DrugResp = DrugWS.getDrugList(req);
                 drug[] drg = DrugResp.DRUGLIST;
 
-                List<DRUG> regLst = new List<DRUG>();
+                List<DRUG> drugLst = new List<DRUG>();
                 foreach (drug d in drg)
                 {
                     List<SUPPLIER> SupList = new List<SUPPLIER>();
@@ -762,7 +762,7 @@ namespace SolraVel
                         foreach (supplier s in sup)
                             SupList.Add(new SUPPLIER { GLN = s.GLN, SUPPLIERNAME = s.SUPPLIERNAME });
 
-                    regLst.Add(new DRUG
+                    drugLst.Add(new DRUG
                     {
                         DOMAINID = d.DOMAINID,
                         DRUGNAME = d.DRUGNAME,
@@ -773,7 +773,7 @@ namespace SolraVel
                         SUPPLIERLIST = SupList
                     });
                 }
-                return regLst;
+                return drugLst;
             }
         }
 
