@@ -29,7 +29,6 @@ namespace Stubs.Dtts
         Transfer.TransferService, TransferCancel.TransferCancelService, Return.ReturnService, Status.CheckStatusService,
         Errors.ErrorCodeListService, Stakeholders.StakeholderListService, Cities.CityListService, Drugs.DrugListService
     {
-        private const string ALL_DRUGS = "2";
         private readonly DttsState state;
         private readonly IHttpContextAccessor accessor;
 
@@ -153,7 +152,7 @@ namespace Stubs.Dtts
 
         public Status.notifyCheckStatusResponse notifyCheckStatus(Status.notifyCheckStatusRequest request)
         {
-            string caller = Caller();
+            Caller();
             Notification n = state.Notify("CheckStatus", null, request.CheckStatusServiceRequest.PRODUCTLIST, p => DttsState.SUCCESS);
             return new Status.notifyCheckStatusResponse { CheckStatusServiceResponse = new Status.checkStatusServiceResponse { NOTIFICATIONID = n.ID, PRODUCTLIST = Products<Status.productResponse>(n.ANSWERS) } };
         }
@@ -193,7 +192,7 @@ namespace Stubs.Dtts
         {
             Drugs.drugListServiceRequest req = request.DrugListServiceRequest;
             Caller();
-            return new Drugs.getDrugListResponse { DrugListServiceResponse = new Drugs.drugListServiceResponse { DRUGLIST = state.DRUGS.Where(d => req.DRUGSTATUS == ALL_DRUGS || d.STATUS == req.DRUGSTATUS).Select(d => new Drugs.drug
+            return new Drugs.getDrugListResponse { DrugListServiceResponse = new Drugs.drugListServiceResponse { DRUGLIST = state.DRUGS.Where(d => req.DRUGSTATUS == ((int)DRUGSTATUS.ALL).ToString() || d.STATUS == req.DRUGSTATUS).Select(d => new Drugs.drug
             {
                 GTIN = d.GTIN,
                 DRUGNAME = d.NAME,

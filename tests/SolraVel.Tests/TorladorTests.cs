@@ -138,7 +138,7 @@ namespace SolraVel.Tests
         [Fact]
         public void DrugListService_gives_the_drugs_of_a_status_with_their_suppliers()
         {
-            DRUG drug = Dtts.As(Warehouse).DrugListService(1).Single();
+            DRUG drug = Dtts.As(Warehouse).DrugListService((int)DRUGSTATUS.ACTİVE).Single();
             Assert.Equal("06281100000013", drug.GTIN);
             Assert.Equal("Tabuk Supplier Co", drug.SUPPLIERLIST.Single().SUPPLIERNAME);
             Assert.Empty(Dtts.As(Warehouse).DrugListService((int)DRUGSTATUS.PASSİVE).Single().SUPPLIERLIST);
